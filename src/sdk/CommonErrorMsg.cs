@@ -1,0 +1,11 @@
+using LitJsonCPS;
+namespace sdk
+{
+    public class CommonErrorMsg
+    {
+        /// <summary>
+        /// No constructor sets this, so it stays null until assigned.
+        /// </summary>
+        public string errMsg;
+    }
+}
