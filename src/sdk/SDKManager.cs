@@ -439,6 +439,7 @@ namespace sdk{
             AudioSaveUrl = GetSaveUrl(AudioSaveUrl);
             LoginUrl = GetSaveUrl(LoginUrl);
             AutoLoginUrl = GetSaveUrl(AutoLoginUrl);
+            FastLoginURL = GetSaveUrl(FastLoginURL);
             AccountOneUrl = GetSaveUrl(AccountOneUrl);
             AccountTwoUrl = GetSaveUrl(AccountTwoUrl);
             RiskURL = GetSaveUrl(RiskURL);
@@ -515,7 +516,7 @@ namespace sdk{
                     //免登录
                     if (name == "FastLoginURL")
                     {
-                        FastLoginURL = url;
+                        FastLoginURL = GetSaveUrl(url);
                     }
                     //通用保存数据库接口
                     else if (name == "SaveLastLoginServerURL")
