@@ -95,6 +95,7 @@ end";
             lua.SetField(-2, name);
         }
 
+        // No table of the base type is registered here, so a lookup ends at this type's table.
         public static void createTypeMetatable(IntPtr l, LuaCSFunction con, Type self, Type parent)
         {
             Lua lua = Lua.FromIntPtr(l);
