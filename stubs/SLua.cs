@@ -136,9 +136,12 @@ end";
         public static bool checkType(IntPtr l, int p, out string v)
         {
             Lua lua = Lua.FromIntPtr(l);
-            if (!lua.IsNil(p) && !lua.IsStringOrNumber(p))
+            v = null;
+            if (lua.IsNil(p))
+                return true;
+            if (!lua.IsStringOrNumber(p))
                 throw new ArgumentException(string.Format("string expected at {0}, got {1}", p, lua.TypeName(lua.Type(p))));
-            v = lua.IsNil(p) ? null : lua.ToString(p, false);
+            v = lua.ToString(p, false);
             return true;
         }
 

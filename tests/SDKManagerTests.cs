@@ -37,10 +37,16 @@ public class SDKManagerTests : IDisposable
         return new PellaViaGame_INIParser(path);
     }
 
-    // Init with the config.ini that ships with the game, init, then LoadUrlXml until it calls back.
+    // The config.ini that ships with the game.
+    static PellaViaGame_INIParser Shipped()
+    {
+        return new PellaViaGame_INIParser(Path.Combine(AppContext.BaseDirectory, "config.ini"));
+    }
+
+    // Init with the shipped settings, init, then LoadUrlXml until it calls back.
     void Load(string xml)
     {
-        SDKManager.Init(new PellaViaGame_INIParser(Path.Combine(AppContext.BaseDirectory, "config.ini")));
+        SDKManager.Init(Shipped());
         manager.init();
         if (xml != null)
             server.Files[XmlUrl] = xml;
@@ -58,7 +64,7 @@ public class SDKManagerTests : IDisposable
     {
         JARUtilTools.Channel_Name = "channel_a";
         JARUtilTools.CSJ_QID = "77";
-        SDKManager.Init(new PellaViaGame_INIParser(Path.Combine(AppContext.BaseDirectory, "config.ini")));
+        SDKManager.Init(Shipped());
 
         Assert.Equal("version_test", SDKManager.CurSDK);
         Assert.Equal(1, SDKManager.Q_ID);
