@@ -127,6 +127,7 @@ namespace UnityEngine
         {
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
+            Time.frameCount++;
             foreach (MonoBehaviour behaviour in behaviours.ToArray())
                 Send(behaviour, "Update");
             foreach (Routine routine in routines.ToArray())
@@ -194,6 +195,7 @@ namespace UnityEngine
     {
         public static float deltaTime { get; internal set; }
         public static float time { get; internal set; }
+        public static int frameCount { get; internal set; }
     }
 
     public class WaitForSeconds

@@ -70,6 +70,33 @@ public class SoundEffectTests : IDisposable
     }
 
     [Fact]
+    public void ADelayedPlayHoldsItsSourceForTheDelayToo()
+    {
+        effect.Play("hit", 1, 0.5f);
+        Frames.Run(0.5f);
+        effect.Play("hit", 1, 0);
+
+        Assert.Equal(2, Sources().Length);
+    }
+
+    [Fact]
+    public void InstancesCountThePoolsDownOnceAFrameAndTakeTheirSourcesAlongWhenDestroyed()
+    {
+        GameObject other = new GameObject("Other");
+        PellaViaGame_SoundEffect second = other.AddComponent<PellaViaGame_SoundEffect>();
+        effect.Play("hit", 1, 0);
+        Frames.Run(0.2f);
+        second.Play("hit", 1, 0);
+        Assert.Single(other.GetComponents<AudioSource>());
+
+        Frames.Run(0.5f);
+        UnityEngine.Object.Destroy(other);
+        effect.Play("hit", 1, 0);
+        effect.Play("hit", 1, 0);
+        Assert.Equal(2, Sources().Length);
+    }
+
+    [Fact]
     public void UpdateReturnsOneExpiredSourceAFrame()
     {
         effect.Play("hit", 1, 0);

@@ -733,6 +733,7 @@ namespace sdk{
         {
             WWW www = new WWW(value as string);
             yield return www;
+            www.Dispose();
         }
 
         //应用商店版本

@@ -98,12 +98,19 @@ namespace sound{
         }
 
         static int tmpIndex = 0;
+        static int lastFrame = -1;
         int _tmpCount;
         void Update()
         {
             // Only the last expired entry found is recycled per frame. It is moved after the loop
             // so the indexes stay valid. Other expired entries keep counting down and are returned
-            // on later frames.
+            // on later frames. The pools are shared, so they count down once a frame, however many
+            // instances update.
+            if (lastFrame == Time.frameCount)
+            {
+                return;
+            }
+            lastFrame = Time.frameCount;
             _tmpCount = _usingList.Count;
             if (_tmpCount == 0)
             {
@@ -173,7 +180,7 @@ namespace sound{
             {
                 PlayOnece(strSoundName, clip, fDelay);
             }
-            else if (loopCount > 1)
+            else if (loopCount > 1 && clip != null)
             {
                 StartCoroutine(PlayManyTimes(strSoundName, loopCount, clip, fDelay));
             }
@@ -184,9 +191,9 @@ namespace sound{
             if (clip != null)
             {
                 AutoDestroyAudioData effectData = GetAutoDestroyAudioData();
-                // The source is held 0.1 s past the clip, e.g. a 2.0 s clip keeps its source for
-                // 2.1 s.
-                effectData.lastTime = clip.length + 0.1f;
+                // The source is held for the delay and 0.1 s past the clip, e.g. a 2.0 s clip played
+                // after 0.5 s keeps its source for 2.6 s.
+                effectData.lastTime = clip.length + 0.1f + fDelay;
 
                 AudioSource _csAudio = effectData.source;
 
@@ -260,6 +267,13 @@ namespace sound{
             for (int i = 0; i < _usingList.Count; i++)
             {
                 _usingList[i].source.Stop();
+            }
+            // This instance's sources go with it, so no other instance reuses them.
+            _unUseList.RemoveAll(data => data.source.gameObject == gameObject);
+            _usingList.RemoveAll(data => data.source.gameObject == gameObject);
+            foreach (AudioSource source in gameObject.GetComponents<AudioSource>())
+            {
+                _dicName.Remove(source);
             }
         }
 
