@@ -1,4 +1,4 @@
-using LitJsonCPS;
+using LitJson;
 namespace sdk
 {
     public class CommonUserInfo
