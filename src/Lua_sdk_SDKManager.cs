@@ -10,7 +10,7 @@ public class Lua_sdk_SDKManager : SLua.LuaObject {
 			SLua.LuaObject.pushValue(l,true);
 			// The object is pushed as a UnityEngine.Object, so Lua receives the engine-object form
 			// of the wrapper rather than a plain managed object.
-			SLua.LuaObject.pushValue(l,(UnityEngine.Object)o);
+			SLua.LuaObject.pushValue(l,o);
 			return 2;
 		}
 		catch(System.Exception e) {
@@ -569,11 +569,9 @@ public class Lua_sdk_SDKManager : SLua.LuaObject {
 			// This getter ignores any Lua argument and always reads from the shared singleton
 			// instance, so every caller sees the same CommonSDKInterface whichever object it
 			// indexes through.
-			sdk.SDKManager self=(sdk.SDKManager)Utils.Singleton<sdk.SDKManager>.getInstance();
+			sdk.SDKManager self=Utils.Singleton<sdk.SDKManager>.getInstance();
 			SLua.LuaObject.pushValue(l,true);
-			// The value is boxed to object before pushing so the generic push path chooses the
-			// wrapper, whatever its declared type is.
-			SLua.LuaObject.pushValue(l,(object)self.CommonSDKInterface);
+			SLua.LuaObject.pushValue(l,self.CommonSDKInterface);
 			return 2;
 		}
 		catch(System.Exception e) {

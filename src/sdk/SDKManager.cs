@@ -656,7 +656,7 @@ namespace sdk{
                     }
                     else if (name == "RecordUsefullAsset")
                     {
-                        AssetLoaderMgr.bRecordUsefullAsset = (url == "1" ? true : false);
+                        AssetLoaderMgr.bRecordUsefullAsset = url == "1";
                     }
                     else if (name == "GoToGreenServer")
                     {
