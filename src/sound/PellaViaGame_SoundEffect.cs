@@ -58,7 +58,7 @@ namespace sound{
 
 
             AutoDestroyAudioData result1 = new AutoDestroyAudioData();
-            result1.source = gameObject.AddComponent<AudioSource>(); ;
+            result1.source = gameObject.AddComponent<AudioSource>();
             _usingList.Add(result1);
             return result1;
 
@@ -158,16 +158,16 @@ namespace sound{
                             // One bundle reference is dropped right after loading, before the clip
                             // is fetched.
                             AssetManager.getInstance().minusAssetbundleRefCount(path, 1);
-                            AudioClip _csAudio = (AudioClip)AssetManager.getInstance().getAsset(path, true);
-                            SoundLoadCallback(strSoundName, _csAudio, loopCount, fDelay);
+                            AudioClip clip = (AudioClip)AssetManager.getInstance().getAsset(path, true);
+                            SoundLoadCallback(strSoundName, clip, loopCount, fDelay);
                         }
                     );
                 }
                 else
                 {
                     // Resources paths take no extension, so the name without .ogg is used here.
-                    AudioClip _csAudio = Resources.Load<AudioClip>(strSoundName);
-                    SoundLoadCallback(strSoundName, _csAudio, loopCount, fDelay);
+                    AudioClip clip = Resources.Load<AudioClip>(strSoundName);
+                    SoundLoadCallback(strSoundName, clip, loopCount, fDelay);
                 }
 
             }
